@@ -1,0 +1,5 @@
+public enum whattype {
+	equipment,
+	consumable,
+	cons = consumable
+}
