@@ -55,5 +55,6 @@ public void gotloadlevel(){
 
 	}
 public void abshurukar(){
+	Application.LoadLevel(1);
 			}
 }
