@@ -92,7 +92,7 @@ public static class host {
 			("sword", eq_type.weapon, 20, 3, 6), ("helmet", eq_type.head, 15, 2, 1), ("armour", eq_type.body, 30, 4, 2),
 			("shield", eq_type.shield, 25, 3, 1), ("meat", eq_type.none, 5, 0, 0), ("axe", eq_type.weapon, 40, 5, 9),
 			("iron helmet", eq_type.head, 35, 4, 2), ("stick", eq_type.weapon, 2, 1, 2), ("cap", eq_type.head, 2, 1, 0),
-			("cloth", eq_type.body, 2, 1, 0) };
+			("cloth", eq_type.body, 2, 1, 0), ("buckler", eq_type.shield, 2, 1, 0) };
 		foreach (var k in kinds) {
 			bool weapon = k.kind == eq_type.weapon, worn = k.kind != eq_type.none;
 			db.Add(new item { ITEM_NUMBER = db.Count, name = k.name, description = "the " + k.name, pic = new Sprite { name = k.name }, valu = k.value,
@@ -117,7 +117,7 @@ public static class host {
 
 		var equips = obj("equipment", ui);
 		var e = equips.AddComponent<all_equips>();
-		foreach (int n in new[] { 9, 8, 9, 7, 3 }) e.equipment.Add(db[n]);
+		foreach (int n in new[] { 9, 8, 9, 7, 10 }) e.equipment.Add(db[n]);
 		e.slot1head = image("head slot", equips);
 		e.slot2torso = image("torso slot", equips);
 		e.slot3primary = image("primary slot", equips);

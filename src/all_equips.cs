@@ -13,13 +13,11 @@ public class all_equips : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 				itembase = GameObject.FindGameObjectWithTag ("itembase").GetComponent<inven> ();
-				// Insert shifts the later entries up by one, so each restored item moves the ones
-				// after it.
 				if(PlayerPrefs.HasKey("heade")){	
-					equipment.Insert(1,itembase.database[PlayerPrefs.GetInt("heade")]);
+					equipment[1] = itembase.database[PlayerPrefs.GetInt("heade")];
 				}
 				if(PlayerPrefs.HasKey("sworde")){
-					equipment.Insert(3,itembase.database[PlayerPrefs.GetInt("sworde")]);}
+					equipment[3] = itembase.database[PlayerPrefs.GetInt("sworde")];}
 		}
 	// Update is called once per frame
 	void Update () {

@@ -14,6 +14,7 @@ public class enemy_spawn : MonoBehaviour {
 		enemy1 = GameObject.FindGameObjectsWithTag ("enemy");
 		// Counts tagged enemies each frame, the same limit of ten used by spawneny_jag.
 		if (enemy1.Length < 10) {
+			makethem();
 			}
 		}
 

@@ -12,9 +12,11 @@ public GameObject shopgui;
 	}
 
 	public void showshop(){
-	
+		shopgui.SetActive(true);
+		playerui.SetActive(false);
 		}		
 	public void closeshop(){
-	
+		shopgui.SetActive(false);
+		playerui.SetActive(true);
 		}
 }
