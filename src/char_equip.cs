@@ -20,18 +20,19 @@ public class char_equip : MonoBehaviour {
 	/// Acts on the inventory entry at pinfo.button, which must be a valid index.
 	/// </summary>
 	public void equipit(){
-				// Weapon and helmet swaps append the old item to the inventory, while shield and
-				// armour swaps do not.
+				// Each swap appends the old item to the inventory.
 				if (inv.inventory [pinfo.button].equiptype == eq_type.attacker) {
 						inv.inventory.Add (stuff.equipment [3]);
 						stuff.equipment.RemoveAt (3);
 						stuff.equipment.Insert (3, inv.inventory [pinfo.button]);
 				} 
 		if (inv.inventory [pinfo.button].equiptype == eq_type.shield) {
+			inv.inventory.Add (stuff.equipment [4]);
 			stuff.equipment.RemoveAt (4);
 			stuff.equipment.Insert (4, inv.inventory [pinfo.button]);
 		} 
 		if (inv.inventory [pinfo.button].equiptype == eq_type.armour) {
+			inv.inventory.Add (stuff.equipment [2]);
 			stuff.equipment.RemoveAt (2);
 			stuff.equipment.Insert (2, inv.inventory [pinfo.button]);
 		} 

@@ -5,7 +5,7 @@ public class dissolvetest : MonoBehaviour {
 	private Color kol;
 	// Use this for initialization
 	void Start () {
-	
+		kol = GetComponent<Image> ().color;
 	}
 	
 	// Update is called once per frame

@@ -186,9 +186,9 @@ public class jobs : IDisposable {
 		run("key K", "touch drop", "select 0", "click tooltip equipit");
 		Assert.Equal("helmet,armour,iron helmet,axe,meat,shield,stick", items);
 		run("click tooltip equipit", "click tooltip equipit");
-		Assert.Equal("iron helmet,axe,meat,shield,stick,cap", items);
+		Assert.Equal("iron helmet,axe,meat,shield,stick,cap,cloth", items);
 		run("select 3", "click tooltip equipit", "select 2", "click tooltip equipit");
-		Assert.Equal("iron helmet,axe,stick,cap", items);
+		Assert.Equal("iron helmet,axe,stick,cap,cloth,buckler", items);
 		Assert.Equal("cloth,helmet,armour,sword,shield", names(equips.equipment));
 		Assert.Equal(70, pinfo.health);
 	}
@@ -286,8 +286,8 @@ public class jobs : IDisposable {
 	[Fact]
 	public void dissolve_sets_its_colour_every_frame() {
 		play();
-		image("dissolve").color = Color.white;
+		image("dissolve").color = default(Color);
 		run("wait 0.05");
-		Assert.Equal(default(Color), image("dissolve").color);
+		Assert.Equal(Color.white, image("dissolve").color);
 	}
 }
