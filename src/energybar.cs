@@ -11,8 +11,7 @@ public class energybar : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Fill follows the energy fraction, recomputed every frame from pinfo.
-		float fave = pinfo.energy / pinfo.maxenergy;
-		image.fillAmount = fave;
+		image.fillAmount = pinfo.energy / pinfo.maxenergy;
 		
 		}
 }

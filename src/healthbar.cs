@@ -16,8 +16,6 @@ public class healthbar : MonoBehaviour {
 				void Update () {
 						// Bar fill follows pinfo.health over pinfo.maxhealth and is recomputed
 						// every frame.
-						float fave = pinfo.health / pinfo.maxhealth;
-						float health = fave;
-						image.fillAmount = fave;
+						image.fillAmount = pinfo.health / pinfo.maxhealth;
 				}
 }

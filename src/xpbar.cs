@@ -12,8 +12,7 @@ private Image image;
 	void Update () {
 		
 		// Image.fillAmount clamps to 0..1, so xp above maxxp shows a full bar.
-		float amy = pinfo.xp/pinfo.maxxp;
-		 image.fillAmount =amy;
+		image.fillAmount = pinfo.xp/pinfo.maxxp;
 	
 	}
 }
