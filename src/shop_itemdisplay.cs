@@ -9,7 +9,7 @@ public class shop_itemdisplay : MonoBehaviour {
 	public GameObject trai;
 	private actualinventory inv;
 	private inven datab;
-	private shop_maker thebo;
+	private shop_maker shop;
 	// Use this for initialization
 	void Start () {
 	}
@@ -18,10 +18,10 @@ public class shop_itemdisplay : MonoBehaviour {
 	void Update () {
 		// Shop, player and database are found by tag every frame, so each tag must exist in the
 		// scene.
-		thebo = GameObject.FindWithTag ("shop").GetComponent<shop_maker> ();
+		shop = GameObject.FindWithTag ("shop").GetComponent<shop_maker> ();
 		// An empty itemstoshow list removes this entry, so clearing the list clears every
 		// displayed item.
-		if (thebo.itemstoshow.Count != 0) {
+		if (shop.itemstoshow.Count != 0) {
 						inv = GameObject.FindWithTag ("Player").GetComponent<actualinventory> ();
 						datab = GameObject.FindWithTag ("itembase").GetComponent<inven> ();
 						icon.GetComponent<Image> ().sprite = datab.database[whatitem].pic;
