@@ -9,12 +9,12 @@ using Xunit;
 
 // Each test starts the game as a user does, through the example's levels and commands, with a saved-game
 // file of its own and pinfo at its starting values.
-public class jobs : IDisposable {
+public class game_test : IDisposable {
 	readonly StringWriter output = new StringWriter();
 	readonly string prefs = Path.GetTempFileName();
 	static readonly (System.Reflection.FieldInfo field, object value)[] start = typeof(pinfo).GetFields().Select(f => (f, f.GetValue(null))).ToArray();
 
-	public jobs() {
+	public game_test() {
 		PlayerPrefs.file = prefs;
 		foreach (var p in start) p.field.SetValue(null, p.value);
 		Console.SetOut(output);
